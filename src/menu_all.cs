@@ -324,19 +324,19 @@ public virtual void OnGUI ()
 			}
 			else
 			{
-				// The button drawn with texNo quits the application, and the one drawn with texYes
+				// The button drawn with texYes quits the application, and the one drawn with texNo
 				// returns to the menu.
 				GUI.DrawTexture(new Rect(Screen.width*0.17f,Screen.height*0.12f,Screen.width*0.64f,Screen.height*0.64f),texQuit);
 					if(GUI.Button(new Rect(SW*0.394f,SH*0.35f,SW*0.18f,SH*0.08f),texNo,mySkin.customStyles[5]))
 					{
 						
-						Application.Quit();
+						isQuit = false;
 				
 					}
 					
 					if(GUI.Button(new Rect(SW*0.394f,SH*0.58f,SW*0.18f,SH*0.08f),texYes,mySkin.customStyles[7]))
 					{
-						isQuit = false;
+						Application.Quit();
 
 					}
 					print("Yes button clicked");
