@@ -9,8 +9,8 @@ using Object = UnityEngine.Object;
 
 public static class Player
 {
-    public static int scene;
-    public static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+    static int scene;
+    static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
     static readonly List<AudioSource> sources = new List<AudioSource>();
     static int started;
 
