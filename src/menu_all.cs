@@ -372,14 +372,13 @@ public virtual void OnGUI ()
 			if(GUI.Button(new Rect(SW*0.39f,SH*0.34f,SW*0.22f,SH*0.19f),"",mySkin.customStyles[11]))
 			{
 				
-				// Scene 3 loads only when Level2Chk is 1. The activity indicator starts either
-				// way.
+				// Scene 3 and the activity indicator start only when Level2Chk is 1.
 				if(Level2Chk==1)
 					{
 				
 				Application.LoadLevel(3);
-				}//and Level 2 game level open/close
 				StartCoroutine(Load());
+				}//and Level 2 game level open/close
 
 			}
 			// The lock is drawn only for exactly 0. Other values show no lock and still load
@@ -421,8 +420,8 @@ public virtual void OnGUI ()
 				
 				if(Level3Chk==1)
 					{
-				Application.LoadLevel(4);}//Levelthree
-				StartCoroutine(Load());
+				Application.LoadLevel(4);
+				StartCoroutine(Load());}//Levelthree
 
 			}
 			if(Level3Chk==0)
@@ -444,8 +443,8 @@ public virtual void OnGUI ()
 			{
 				if(Level4Chk==1)
 				{
-					Application.LoadLevel(5);}//level four
-				StartCoroutine(Load());
+					Application.LoadLevel(5);
+				StartCoroutine(Load());}//level four
 
 			}
 			if(Level4Chk==0)
@@ -462,7 +461,7 @@ public virtual void OnGUI ()
 		else
 		{
 			GUI.DrawTexture(new Rect(SW*0.45f,SH*0.71f,SW*0.1f,SH*0.17f),LockTex);
-			GUI.DrawTexture(new Rect(SW*0.385f,SH*0.079f,SW*0.28f,SH*0.17f),leveltex2);
+			GUI.DrawTexture(new Rect(SW*0.385f,SH*0.079f,SW*0.28f,SH*0.17f),leveltex4);
 			
 			if(GUI.Button(new Rect(SW*0.07f,SH*0.428f,SW*0.13f,SH*0.11f),"",mySkin.customStyles[0]))
 				{
