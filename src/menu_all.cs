@@ -174,8 +174,6 @@ public class menu_all : MonoBehaviour {
 public virtual void OnGUI ()
 	{
 
-		// status is never changed, so the hover tests below just check whether each flag is set.
-		bool status = true;
 		// A lower depth draws this GUI above GUI scripts with a higher depth.
 		GUI.depth = -10;
 	if(background == true)
@@ -250,7 +248,7 @@ public virtual void OnGUI ()
 				if (GUI.tooltip == "Mouse Over Setting Button") boolMouseOverSetting = true;
 						else boolMouseOverSetting = false;
 
-						if (boolMouseOverSetting == status)
+						if (boolMouseOverSetting == true)
 				{
 							GUI.Button(new Rect(SW*0.078f,SH*0.65f,SW*1,SH*1),new GUIContent(setting_hover, "Mouse Over Setting Button"));
 						}
@@ -266,7 +264,7 @@ public virtual void OnGUI ()
 				if (GUI.tooltip == "Mouse Over Button") boolMouseOver = true;
 						else boolMouseOver = false;
 
-						if (boolMouseOver == status)
+						if (boolMouseOver == true)
 				{
 							GUI.Button(new Rect(SW*0.078f,SH*0.22f,SW*1,SH*1),new GUIContent(play_hover, "Mouse Over Button"));
 						}
@@ -281,7 +279,7 @@ public virtual void OnGUI ()
 				if (GUI.tooltip == "Mouse Over More Button") boolMouseOverMore = true;
 						else boolMouseOverMore = false;
 
-						if (boolMouseOverMore == status)
+						if (boolMouseOverMore == true)
 				{
 							GUI.Button(new Rect(SW*0.076f,SH*0.5f,SW*1,SH*1),new GUIContent(more_hover, "Mouse Over More Button"));
 						}
@@ -297,7 +295,7 @@ public virtual void OnGUI ()
 				if (GUI.tooltip == "Mouse Over Share Button") boolMouseOverShare = true;
 						else boolMouseOverShare = false;
 
-						if (boolMouseOverShare == status)
+						if (boolMouseOverShare == true)
 				{
 							GUI.Button(new Rect(SW*0.077f,SH*0.35f,SW*1,SH*0.1f),new GUIContent(share_hover, "Mouse Over Share Button"));
 						}
