@@ -7,13 +7,13 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
     const string Menu = "tap 400 240";
     const string Levels = "tap 400 240\ntap 100 115";
     const string Level = "tap 400 240\ntap 100 115\ntap 200 200\nwait 1";
 
-    public JobTests()
+    public GameTests()
     {
         PlayerPrefs.DeleteAll();
         menu_all.isQuit = false;
